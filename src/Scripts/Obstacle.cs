@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Obstacle : MonoBehaviour
+{
+	private Transform _thisTransform;
+
+	private Transform _player;
+
+	public float _minRotation;
+
+	public float _maxRotation;
+
+	public float _offset;
+
+	public bool _flip;
+
+	public float _slowDown;
+
+	public Obstacle()
+	{
+		_slowDown = 5;
+	}
+
+	public virtual void Start()
+	{
+		bool flag = true;
+		_thisTransform = transform;
+		_player = GameObject.FindGameObjectWithTag("Player").transform;
+		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1;
+		Vector3 position = _thisTransform.position;
+		position.y = num;
+		_thisTransform.position = position;
+		float num2 = UnityEngine.Random.Range(_minRotation, _maxRotation);
+		Vector3 localEulerAngles = _thisTransform.localEulerAngles;
+		localEulerAngles.y = num2;
+		_thisTransform.localEulerAngles = localEulerAngles;
+		float x = _thisTransform.position.x + UnityEngine.Random.Range(-_offset, _offset);
+		Vector3 position2 = _thisTransform.position;
+		position2.x = x;
+		_thisTransform.position = position2;
+		if (_flip == flag && !(UnityEngine.Random.value <= 0.5f))
+		{
+			float x2 = _thisTransform.localScale.x * -1;
+			Vector3 localScale = _thisTransform.localScale;
+			localScale.x = x2;
+			_thisTransform.localScale = localScale;
+		}
+	}
+
+	public virtual void Update()
+	{
+		float num = _thisTransform.position.z - _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
+		Vector3 position = _thisTransform.position;
+		position.z = num;
+		_thisTransform.position = position;
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TiltOrientation : MonoBehaviour
+{
+	public double _horizontal;
+
+	public double _vertical;
+
+	private Vector3 _initRotation;
+
+	public TiltOrientation()
+	{
+		_horizontal = 0.01f;
+		_vertical = 0.01f;
+	}
+
+	public virtual void Start()
+	{
+		_initRotation = transform.eulerAngles;
+	}
+
+	public virtual void Update()
+	{
+		double num = _initRotation.x - Input.mousePosition.y * _horizontal;
+		Vector3 eulerAngles = transform.eulerAngles;
+		eulerAngles.x = (float)num;
+		transform.eulerAngles = eulerAngles;
+		double num2 = _initRotation.y + Input.mousePosition.x * _vertical;
+		Vector3 eulerAngles2 = transform.eulerAngles;
+		eulerAngles2.y = (float)num2;
+		transform.eulerAngles = eulerAngles2;
+	}
+}
