@@ -25,7 +25,6 @@ public class Obstacle : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		_thisTransform = transform;
 		_player = GameObject.FindGameObjectWithTag("Player").transform;
 		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1;
@@ -40,7 +39,7 @@ public class Obstacle : MonoBehaviour
 		Vector3 position2 = _thisTransform.position;
 		position2.x = x;
 		_thisTransform.position = position2;
-		if (_flip == flag && !(UnityEngine.Random.value <= 0.5f))
+		if (_flip && UnityEngine.Random.value > 0.5f)
 		{
 			float x2 = _thisTransform.localScale.x * -1;
 			Vector3 localScale = _thisTransform.localScale;

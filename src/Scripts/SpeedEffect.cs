@@ -14,7 +14,7 @@ public class SpeedEffect : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)_player.GetComponent<Player>())
+		if (_player.GetComponent<Player>())
 			if (!(_player.GetComponent<Player>()._flySpeed < _player.GetComponent<Player>()._highSpeed))
 				particleEmitter.emit = true;
 			else
