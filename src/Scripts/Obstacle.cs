@@ -27,13 +27,11 @@ public class Obstacle : MonoBehaviour
 	{
 		_thisTransform = transform;
 		_player = GameObject.FindGameObjectWithTag("Player").transform;
-		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1;
 		Vector3 position = _thisTransform.position;
-		position.y = num;
+		position.y = -_player.GetComponent<ControlsMouse>()._limitVertical;
 		_thisTransform.position = position;
-		float num2 = UnityEngine.Random.Range(_minRotation, _maxRotation);
 		Vector3 localEulerAngles = _thisTransform.localEulerAngles;
-		localEulerAngles.y = num2;
+		localEulerAngles.y = UnityEngine.Random.Range(_minRotation, _maxRotation);
 		_thisTransform.localEulerAngles = localEulerAngles;
 		float x = _thisTransform.position.x + UnityEngine.Random.Range(-_offset, _offset);
 		Vector3 position2 = _thisTransform.position;
@@ -41,18 +39,16 @@ public class Obstacle : MonoBehaviour
 		_thisTransform.position = position2;
 		if (_flip && UnityEngine.Random.value > 0.5f)
 		{
-			float x2 = _thisTransform.localScale.x * -1;
 			Vector3 localScale = _thisTransform.localScale;
-			localScale.x = x2;
+			localScale.x = -localScale.x;
 			_thisTransform.localScale = localScale;
 		}
 	}
 
 	public virtual void Update()
 	{
-		float num = _thisTransform.position.z - _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		Vector3 position = _thisTransform.position;
-		position.z = num;
+		position.z -= _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		_thisTransform.position = position;
 	}
 }

@@ -39,13 +39,11 @@ public class Ring : MonoBehaviour
 		_player = GameObject.FindGameObjectWithTag("Player").transform;
 		transform.Find("Green").gameObject.SetActive(false);
 		_thisTransform.localScale = Vector3.zero;
-		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1;
 		Vector3 position = _thisTransform.position;
-		position.y = num;
+		position.y = -_player.GetComponent<ControlsMouse>()._limitVertical;
 		_thisTransform.position = position;
-		float num2 = UnityEngine.Random.Range(_minRotation, _maxRotation);
 		Vector3 localEulerAngles = _thisTransform.localEulerAngles;
-		localEulerAngles.y = num2;
+		localEulerAngles.y = UnityEngine.Random.Range(_minRotation, _maxRotation);
 		_thisTransform.localEulerAngles = localEulerAngles;
 		float x = _thisTransform.position.x + UnityEngine.Random.Range(-_offsetX, _offsetX);
 		Vector3 position2 = _thisTransform.position;
@@ -60,9 +58,8 @@ public class Ring : MonoBehaviour
 	public virtual void Update()
 	{
 		Player player = _player.GetComponent<Player>();
-		float num = _thisTransform.position.z - player._flySpeed * Time.deltaTime;
 		Vector3 position = _thisTransform.position;
-		position.z = num;
+		position.z -= player._flySpeed * Time.deltaTime;
 		_thisTransform.position = position;
 		if (!(Vector3.Distance(_thisTransform.position, _player.position) >= _openRange))
 			_thisTransform.localScale = Vector3.Lerp(_thisTransform.localScale, new Vector3(1, 1, 1), Time.deltaTime * 5);

@@ -23,13 +23,11 @@ public class TiltOrientation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		double num = _initRotation.x - Input.mousePosition.y * _horizontal;
 		Vector3 eulerAngles = transform.eulerAngles;
-		eulerAngles.x = (float)num;
+		eulerAngles.x = (float)(_initRotation.x - Input.mousePosition.y * _horizontal);
 		transform.eulerAngles = eulerAngles;
-		double num2 = _initRotation.y + Input.mousePosition.x * _vertical;
 		Vector3 eulerAngles2 = transform.eulerAngles;
-		eulerAngles2.y = (float)num2;
+		eulerAngles2.y = (float)(_initRotation.y + Input.mousePosition.x * _vertical);
 		transform.eulerAngles = eulerAngles2;
 	}
 }
