@@ -71,22 +71,22 @@ public class Ring : MonoBehaviour
 			player._streak = player._streak + 1;
 			if (player._streak > 10)
 			{
-				float num2 = 0.09f + player._streak * 0.01f;
+				float scale = 0.09f + player._streak * 0.01f;
 				Vector3 localScale = player._streakText.transform.localScale;
-				localScale.y = num2;
+				localScale.y = scale;
 				player._streakText.transform.localScale = localScale;
 				localScale = player._streakText.transform.localScale;
-				localScale.x = num2;
+				localScale.x = scale;
 				player._streakText.transform.localScale = localScale;
 			}
 			if (!(player._streakText.transform.localScale.x <= 0.4f))
 			{
-				float num3 = 0.4f;
+				float maxScale = 0.4f;
 				Vector3 localScale2 = player._streakText.transform.localScale;
-				localScale2.y = num3;
+				localScale2.y = maxScale;
 				player._streakText.transform.localScale = localScale2;
 				localScale2 = player._streakText.transform.localScale;
-				localScale2.x = num3;
+				localScale2.x = maxScale;
 				player._streakText.transform.localScale = localScale2;
 			}
 			if (!(player._score <= player._scoreToLevel))
