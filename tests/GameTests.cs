@@ -4,11 +4,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	readonly Player player;
 
-	public JobTests()
+	public GameTests()
 	{
 		GameObject.all.Clear();
 		Input.mousePosition = new Vector3(400, 0, 0);
